@@ -31,7 +31,7 @@ namespace NationalInstruments.PackageManagement.Store.Models
             set
             {
                 // Kind is not checked, so a local time is written as is and read back as UTC.
-                LastUpdatedString = value.ToString(StoreItem.DateTimeFormat);
+                LastUpdatedString = value.ToString(StoreItem.DateTimeFormat, CultureInfo.InvariantCulture);
             }
         }
 

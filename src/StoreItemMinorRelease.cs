@@ -41,10 +41,7 @@ namespace NationalInstruments.PackageManagement.Store.Models
             }
             set
             {
-                // Formats with the current culture while the getter parses with the invariant
-                // culture, so a round trip holds only when StoreItem.DateTimeFormat contains no
-                // culture-dependent parts.
-                ReleaseDateString = value.ToString(StoreItem.DateTimeFormat);
+                ReleaseDateString = value.ToString(StoreItem.DateTimeFormat, CultureInfo.InvariantCulture);
             }
         }
 
